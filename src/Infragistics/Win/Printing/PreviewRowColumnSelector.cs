@@ -299,6 +299,36 @@ namespace Infragistics.Win.Printing
 			}
 		}
 
+		/// <summary>
+		/// Returns the cell rectangles, [row, column], laid out from OuterPadding with
+		/// InterImageSpacing between cells, as SetBoundsCore sizes them. Built when null.
+		/// </summary>
+		private Rectangle[,] GetImageRectangles()
+		{
+			if (this.imgRects == null)
+			{
+				Size cell = this.RowColImageSize;
+
+				cell.Width += 2 * (ImageBorderWidth + ImagePadding);
+				cell.Height += 2 * (ImageBorderWidth + ImagePadding);
+
+				this.imgRects = new Rectangle[this.rows, this.columns];
+
+				for (int i = 0; i < this.rows; i++)
+				{
+					for (int j = 0; j < this.columns; j++)
+					{
+						this.imgRects[i, j] = new Rectangle(
+							OuterPadding + j * (cell.Width + InterImageSpacing),
+							OuterPadding + i * (cell.Height + InterImageSpacing),
+							cell.Width, cell.Height);
+					}
+				}
+			}
+
+			return this.imgRects;
+		}
+
 		private string GetDisplayText(int columns, int rows)
 		{
 			string template;

@@ -1,4 +1,7 @@
+using System.ComponentModel;
+using System.Drawing.Printing;
 using System.Windows.Forms;
+using Infragistics.Shared;
 
 namespace Infragistics.Win.Printing
 {
@@ -11,4 +14,61 @@ namespace Infragistics.Win.Printing
     /// Represents the method that handles a printing event.
     /// </summary>
     public delegate void PrintingEventHandler			   ( object sender, PrintingEventArgs e);
+
+	/// <summary>
+	/// A dialog that previews a <see cref="PrintDocument"/> in the framework's <see cref="PrintPreviewControl"/>, under a toolbar.
+	/// </summary>
+	[Designer(typeof(UltraPrintPreviewDialogDesigner))]
+	[ToolboxItem(true)]
+	[DesignTimeVisible(true)]
+	[UltraLicense("UltraPrintPreviewDialog")]
+	public class UltraPrintPreviewDialog : Form
+	{
+		#region Private Members
+
+		private PrintPreviewControl printPreviewControl;
+		private ToolStrip toolStrip;
+
+		#endregion // Private Members
+
+		#region Constructor
+
+		/// <summary>
+		/// Creates the dialog with its toolbar and an empty preview.
+		/// </summary>
+		public UltraPrintPreviewDialog()
+		{
+			this.printPreviewControl = new PrintPreviewControl();
+			this.printPreviewControl.Dock = DockStyle.Fill;
+			this.toolStrip = new ToolStrip();
+
+			// The preview is added first, so the toolbar docks at the top before it fills the rest.
+			this.Controls.Add(this.printPreviewControl);
+			this.Controls.Add(this.toolStrip);
+			this.Text = SR.GetString("UltraPrintPreviewDialog_Text");
+		}
+
+		#endregion // Constructor
+
+		#region Properties
+
+		/// <summary>
+		/// Gets or sets the document that the dialog previews.
+		/// </summary>
+		[LocalizedCategory("LC_Data")]
+		[LocalizedDescription("LD_UltraPrintPreviewDialog_P_Document")]
+		public PrintDocument Document
+		{
+			get
+			{
+				return this.printPreviewControl.Document;
+			}
+			set
+			{
+				this.printPreviewControl.Document = value;
+			}
+		}
+
+		#endregion // Properties
+	}
 }

@@ -1,0 +1,92 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.Printing;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class DialogTests
+{
+    int printed;
+
+    PrintDocument Document(int pages)
+    {
+        var document = new PrintDocument();
+        int page = 0;
+        document.BeginPrint += (s, e) => page = 0;
+        document.PrintPage += (s, e) => { printed++; e.HasMorePages = ++page < pages; };
+        return document;
+    }
+
+    static void Pump(Func<bool> done)
+    {
+        for (var end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+            Application.DoEvents();
+    }
+
+    [Fact]
+    public void PreviewShowsTheDocumentsPages()
+    {
+        using var dialog = new UltraPrintPreviewDialog { Document = Document(3) };
+        dialog.Show();
+        Pump(() => printed == 3);
+        Assert.Equal(3, printed);
+        Assert.Equal("Print Preview", dialog.Text);
+    }
+
+    [Fact]
+    public void DesignerHostGivesTheDesignerAndLocalizedMetadata()
+    {
+        using var surface = new DesignSurface();
+        var host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+        host.CreateComponent(typeof(Form));
+        var dialog = (UltraPrintPreviewDialog)host.CreateComponent(typeof(UltraPrintPreviewDialog));
+        Assert.IsType<UltraPrintPreviewDialogDesigner>(host.GetDesigner(dialog));
+        Assert.Equal(FormStartPosition.Manual, dialog.StartPosition);
+        var document = TypeDescriptor.GetProperties(dialog)["Document"];
+        Assert.Equal("Data", document.Category);
+        Assert.Equal("The document that the dialog previews and prints.", document.Description);
+    }
+
+    static void Raise(Control control, string method, EventArgs e) =>
+        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
+    [Fact]
+    public void SelectorSelectsTheHoveredCellsAndClearsOnLeave()
+    {
+        using var form = new Form();
+        var selector = new PreviewRowColumnSelector();
+        form.Controls.Add(selector);
+        form.Show();
+        // cells are 24 x 24 (16 x 16 image, 1 border, 3 padding) from 1, 2 apart: row 2, column 3
+        Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+        Assert.Equal(new Size(3, 2), selector.Selection);
+        Assert.Equal("2 x 3 Pages", selector.Text);
+        Raise(selector, "OnMouseLeave", EventArgs.Empty);
+        Assert.Equal(Size.Empty, selector.Selection);
+        Assert.Equal("Cancel", selector.Text);
+        Assert.Throws<ArgumentOutOfRangeException>(() => selector.Rows = 0);
+        Assert.Throws<ArgumentOutOfRangeException>(() => selector.Columns = 0);
+    }
+
+    [Fact]
+    public void CustomizedStringsChangeCaptions()
+    {
+        Resources.Customizer.SetCustomizedString("PreviewRowColSelection_SelectedPages", "{0} rows, {1} columns");
+        try
+        {
+            var selector = new PreviewRowColumnSelector();
+            Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+            Assert.Equal("2 rows, 3 columns", selector.Text);
+        }
+        finally
+        {
+            Resources.Customizer.SetCustomizedString("PreviewRowColSelection_SelectedPages", null);
+        }
+    }
+}
