@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.Printing;
@@ -37,6 +38,26 @@ public class DialogTests
         Pump(() => printed == 3);
         Assert.Equal(3, printed);
         Assert.Equal("Print Preview", dialog.Text);
+    }
+
+    static ToolStripItem Item(Form dialog, string text) =>
+        dialog.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+
+    [Fact]
+    public void MultiplePagesSelectionSetsThePreviewsRowsAndColumns()
+    {
+        using var dialog = new UltraPrintPreviewDialog { Document = Document(3) };
+        dialog.Show();
+        var button = (ToolStripDropDownButton)Item(dialog, "Multiple Pages");
+        button.ShowDropDown();
+        var selector = (PreviewRowColumnSelector)((ToolStripControlHost)button.DropDownItems[0]).Control;
+        var preview = dialog.Controls.OfType<PrintPreviewControl>().Single();
+        Raise(selector, "OnClick", EventArgs.Empty);
+        Assert.Equal((1, 1), (preview.Rows, preview.Columns));
+        Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+        Raise(selector, "OnClick", EventArgs.Empty);
+        Assert.Equal((2, 3), (preview.Rows, preview.Columns));
+        Assert.False(button.DropDown.Visible);
     }
 
     [Fact]

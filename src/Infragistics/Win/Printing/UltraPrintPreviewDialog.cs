@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Infragistics.Shared;
@@ -28,6 +30,8 @@ namespace Infragistics.Win.Printing
 
 		private PrintPreviewControl printPreviewControl;
 		private ToolStrip toolStrip;
+		private ToolStripDropDownButton multiplePagesButton;
+		private PreviewRowColumnSelector rowColumnSelector;
 
 		#endregion // Private Members
 
@@ -41,6 +45,12 @@ namespace Infragistics.Win.Printing
 			this.printPreviewControl = new PrintPreviewControl();
 			this.printPreviewControl.Dock = DockStyle.Fill;
 			this.toolStrip = new ToolStrip();
+
+			this.rowColumnSelector = new PreviewRowColumnSelector();
+			this.rowColumnSelector.Click += new EventHandler(this.OnRowColumnSelectorClick);
+			this.multiplePagesButton = new ToolStripDropDownButton(SR.GetString("UltraPrintPreviewDialog_MultiplePages"));
+			this.multiplePagesButton.DropDownItems.Add(new ToolStripControlHost(this.rowColumnSelector));
+			this.toolStrip.Items.Add(this.multiplePagesButton);
 
 			// The preview is added first, so the toolbar docks at the top before it fills the rest.
 			this.Controls.Add(this.printPreviewControl);
@@ -70,5 +80,25 @@ namespace Infragistics.Win.Printing
 		}
 
 		#endregion // Properties
+
+		#region Event Handlers
+
+		/// <summary>
+		/// Applies the selector's rows and columns to the preview, unless the caption says Cancel, and closes the drop-down.
+		/// </summary>
+		private void OnRowColumnSelectorClick(object sender, EventArgs e)
+		{
+			Size selection = this.rowColumnSelector.Selection;
+
+			if (selection.Width > 0 && selection.Height > 0)
+			{
+				this.printPreviewControl.Columns = selection.Width;
+				this.printPreviewControl.Rows = selection.Height;
+			}
+
+			this.multiplePagesButton.HideDropDown();
+		}
+
+		#endregion // Event Handlers
 	}
 }
