@@ -24,6 +24,7 @@ static class Program
             e.HasMorePages = next < lines.Length;
         };
         var dialog = new UltraPrintPreviewDialog { Document = document };
+        dialog.PageSetupDialogDisplaying += (s, e) => Console.WriteLine($"PageSetupDialogDisplaying: {e.Dialog.Document.DocumentName}");
         dialog.ShowDialog();
     }
 }

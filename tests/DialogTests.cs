@@ -61,6 +61,30 @@ public class DialogTests
     }
 
     [Fact]
+    public void PageSetupRaisesTheEventAndShowsTheDialogUnlessCanceled()
+    {
+        var document = Document(3);
+        using var dialog = new UltraPrintPreviewDialog { Document = document };
+        dialog.Show();
+        Pump(() => printed == 3);
+        PageSetupDialog raised = null;
+        var cancel = true;
+        dialog.PageSetupDialogDisplaying += (s, e) => { raised = e.Dialog; e.Cancel = cancel; };
+        var shown = false;
+        // answers OK to a page setup dialog that is shown, so a wrong branch fails instead of waiting
+        using var guard = new Timer { Interval = 500, Enabled = true };
+        guard.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList()) { shown = true; form.DialogResult = DialogResult.OK; } };
+        Item(dialog, "Page Setup").PerformClick();
+        Assert.Same(document, raised.Document);
+        Assert.False(shown);
+        cancel = false;
+        Item(dialog, "Page Setup").PerformClick();
+        Assert.True(shown);
+        Pump(() => printed == 6);
+        Assert.Equal(6, printed);
+    }
+
+    [Fact]
     public void DesignerHostGivesTheDesignerAndLocalizedMetadata()
     {
         using var surface = new DesignSurface();

@@ -35,6 +35,17 @@ namespace Infragistics.Win.Printing
 
 		#endregion // Private Members
 
+		#region Events
+
+		/// <summary>
+		/// Occurs before the page setup dialog is displayed; a handler may change the dialog or cancel it.
+		/// </summary>
+		[LocalizedCategory("LC_Action")]
+		[LocalizedDescription("LD_UltraPrintPreviewDialog_E_PageSetupDialogDisplaying")]
+		public event PageSetupDialogDisplayingEventHandler PageSetupDialogDisplaying;
+
+		#endregion // Events
+
 		#region Constructor
 
 		/// <summary>
@@ -45,6 +56,8 @@ namespace Infragistics.Win.Printing
 			this.printPreviewControl = new PrintPreviewControl();
 			this.printPreviewControl.Dock = DockStyle.Fill;
 			this.toolStrip = new ToolStrip();
+
+			this.toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_PageSetup"), null, new EventHandler(this.OnPageSetupButtonClick));
 
 			this.rowColumnSelector = new PreviewRowColumnSelector();
 			this.rowColumnSelector.Click += new EventHandler(this.OnRowColumnSelectorClick);
@@ -81,7 +94,47 @@ namespace Infragistics.Win.Printing
 
 		#endregion // Properties
 
+		#region Methods
+
+		/// <summary>
+		/// Raises the <see cref="PageSetupDialogDisplaying"/> event.
+		/// </summary>
+		/// <param name="e">The arguments, with the page setup dialog for the <see cref="Document"/>.</param>
+		protected virtual void OnPageSetupDialogDisplaying(PageSetupDialogDisplayingEventArgs e)
+		{
+			if (this.PageSetupDialogDisplaying != null)
+				this.PageSetupDialogDisplaying(this, e);
+		}
+
+		#endregion // Methods
+
 		#region Event Handlers
+
+		/// <summary>
+		/// Shows the page setup dialog for the document, unless a handler of <see cref="PageSetupDialogDisplaying"/>
+		/// cancels it, and computes the preview again after OK.
+		/// </summary>
+		private void OnPageSetupButtonClick(object sender, EventArgs e)
+		{
+			PageSetupDialog dialog = new PageSetupDialog();
+
+			try
+			{
+				dialog.Document = this.Document;
+				dialog.EnableMetric = NativeWindowMethods.IsMetric();
+
+				PageSetupDialogDisplayingEventArgs args = new PageSetupDialogDisplayingEventArgs(dialog);
+
+				this.OnPageSetupDialogDisplaying(args);
+
+				if (!args.Cancel && dialog.ShowDialog(this) == DialogResult.OK)
+					this.printPreviewControl.InvalidatePreview();
+			}
+			finally
+			{
+				dialog.Dispose();
+			}
+		}
 
 		/// <summary>
 		/// Applies the selector's rows and columns to the preview, unless the caption says Cancel, and closes the drop-down.
