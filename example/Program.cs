@@ -25,6 +25,7 @@ static class Program
         };
         var dialog = new UltraPrintPreviewDialog { Document = document };
         dialog.PageSetupDialogDisplaying += (s, e) => Console.WriteLine($"PageSetupDialogDisplaying: {e.Dialog.Document.DocumentName}");
+        dialog.Printing += (s, e) => Console.WriteLine($"Printing: DisplayPrintStatus {e.DisplayPrintStatus}");
         dialog.ShowDialog();
     }
 }

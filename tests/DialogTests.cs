@@ -85,6 +85,32 @@ public class DialogTests
     }
 
     [Fact]
+    public void PrintRaisesPrintingAndPrintsUnlessCanceled()
+    {
+        var document = Document(3);
+        var controller = document.PrintController;
+        Type printedThrough = null;
+        document.PrintPage += (s, e) => printedThrough = document.PrintController.GetType();
+        using var dialog = new UltraPrintPreviewDialog { Document = document };
+        bool? cancel = true, displayPrintStatus = null;
+        dialog.Printing += (s, e) =>
+        {
+            Assert.True(e.DisplayPrintStatus);
+            e.Cancel = cancel.Value;
+            e.DisplayPrintStatus = displayPrintStatus ?? e.DisplayPrintStatus;
+        };
+        Item(dialog, "Print").PerformClick();
+        Assert.Equal(0, printed);
+        cancel = false;
+        Item(dialog, "Print").PerformClick();
+        Assert.Equal((3, typeof(PrintControllerWithStatusDialog)), (printed, printedThrough));
+        displayPrintStatus = false;
+        Item(dialog, "Print").PerformClick();
+        Assert.Equal((6, typeof(StandardPrintController)), (printed, printedThrough));
+        Assert.Same(controller, document.PrintController);
+    }
+
+    [Fact]
     public void DesignerHostGivesTheDesignerAndLocalizedMetadata()
     {
         using var surface = new DesignSurface();
@@ -120,18 +146,22 @@ public class DialogTests
     }
 
     [Fact]
-    public void CustomizedStringsChangeCaptions()
+    public void CustomizedStringsChangeCaptionsButNotDescriptions()
     {
         Resources.Customizer.SetCustomizedString("PreviewRowColSelection_SelectedPages", "{0} rows, {1} columns");
+        Resources.Customizer.SetCustomizedString("LD_UltraPrintPreviewDialog_E_Printing", "Customized");
         try
         {
             var selector = new PreviewRowColumnSelector();
             Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
             Assert.Equal("2 rows, 3 columns", selector.Text);
+            Assert.Equal("Occurs before the document is printed.",
+                TypeDescriptor.GetEvents(typeof(UltraPrintPreviewDialog))["Printing"].Description);
         }
         finally
         {
             Resources.Customizer.SetCustomizedString("PreviewRowColSelection_SelectedPages", null);
+            Resources.Customizer.SetCustomizedString("LD_UltraPrintPreviewDialog_E_Printing", null);
         }
     }
 }

@@ -44,6 +44,13 @@ namespace Infragistics.Win.Printing
 		[LocalizedDescription("LD_UltraPrintPreviewDialog_E_PageSetupDialogDisplaying")]
 		public event PageSetupDialogDisplayingEventHandler PageSetupDialogDisplaying;
 
+		/// <summary>
+		/// Occurs before the document is printed; a handler may hide the print status dialog or cancel printing.
+		/// </summary>
+		[LocalizedCategory("LC_Action")]
+		[LocalizedDescription("LD_UltraPrintPreviewDialog_E_Printing")]
+		public event PrintingEventHandler Printing;
+
 		#endregion // Events
 
 		#region Constructor
@@ -57,6 +64,7 @@ namespace Infragistics.Win.Printing
 			this.printPreviewControl.Dock = DockStyle.Fill;
 			this.toolStrip = new ToolStrip();
 
+			this.toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_Print"), null, new EventHandler(this.OnPrintButtonClick));
 			this.toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_PageSetup"), null, new EventHandler(this.OnPageSetupButtonClick));
 
 			this.rowColumnSelector = new PreviewRowColumnSelector();
@@ -106,9 +114,50 @@ namespace Infragistics.Win.Printing
 				this.PageSetupDialogDisplaying(this, e);
 		}
 
+		/// <summary>
+		/// Raises the <see cref="Printing"/> event.
+		/// </summary>
+		/// <param name="e">The arguments, whose DisplayPrintStatus starts true.</param>
+		protected virtual void OnPrinting(PrintingEventArgs e)
+		{
+			if (this.Printing != null)
+				this.Printing(this, e);
+		}
+
 		#endregion // Methods
 
 		#region Event Handlers
+
+		/// <summary>
+		/// Prints the document, unless a handler of <see cref="Printing"/> cancels it, with the print status dialog
+		/// when DisplayPrintStatus is true; the document's own print controller is put back afterwards.
+		/// </summary>
+		private void OnPrintButtonClick(object sender, EventArgs e)
+		{
+			PrintingEventArgs args = new PrintingEventArgs(true);
+
+			this.OnPrinting(args);
+
+			if (!args.Cancel)
+			{
+				PrintDocument document = this.Document;
+				PrintController printController = document.PrintController;
+
+				try
+				{
+					if (args.DisplayPrintStatus)
+						document.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
+					else
+						document.PrintController = new StandardPrintController();
+
+					document.Print();
+				}
+				finally
+				{
+					document.PrintController = printController;
+				}
+			}
+		}
 
 		/// <summary>
 		/// Shows the page setup dialog for the document, unless a handler of <see cref="PageSetupDialogDisplaying"/>
