@@ -29,7 +29,6 @@ namespace Infragistics.Win.Printing
 		#region Private Members
 
 		private PrintPreviewControl printPreviewControl;
-		private ToolStrip toolStrip;
 		private ToolStripDropDownButton multiplePagesButton;
 		private PreviewRowColumnSelector rowColumnSelector;
 
@@ -62,20 +61,20 @@ namespace Infragistics.Win.Printing
 		{
 			this.printPreviewControl = new PrintPreviewControl();
 			this.printPreviewControl.Dock = DockStyle.Fill;
-			this.toolStrip = new ToolStrip();
+			ToolStrip toolStrip = new ToolStrip();
 
-			this.toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_Print"), null, new EventHandler(this.OnPrintButtonClick));
-			this.toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_PageSetup"), null, new EventHandler(this.OnPageSetupButtonClick));
+			toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_Print"), null, new EventHandler(this.OnPrintButtonClick));
+			toolStrip.Items.Add(SR.GetString("UltraPrintPreviewDialog_PageSetup"), null, new EventHandler(this.OnPageSetupButtonClick));
 
 			this.rowColumnSelector = new PreviewRowColumnSelector();
 			this.rowColumnSelector.Click += new EventHandler(this.OnRowColumnSelectorClick);
 			this.multiplePagesButton = new ToolStripDropDownButton(SR.GetString("UltraPrintPreviewDialog_MultiplePages"));
 			this.multiplePagesButton.DropDownItems.Add(new ToolStripControlHost(this.rowColumnSelector));
-			this.toolStrip.Items.Add(this.multiplePagesButton);
+			toolStrip.Items.Add(this.multiplePagesButton);
 
 			// The preview is added first, so the toolbar docks at the top before it fills the rest.
 			this.Controls.Add(this.printPreviewControl);
-			this.Controls.Add(this.toolStrip);
+			this.Controls.Add(toolStrip);
 			this.Text = SR.GetString("UltraPrintPreviewDialog_Text");
 		}
 
