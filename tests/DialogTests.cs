@@ -54,7 +54,7 @@ public class DialogTests
         var preview = dialog.Controls.OfType<PrintPreviewControl>().Single();
         Raise(selector, "OnClick", EventArgs.Empty);
         Assert.Equal((1, 1), (preview.Rows, preview.Columns));
-        Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+        HoverRow2Column3(selector);
         Raise(selector, "OnClick", EventArgs.Empty);
         Assert.Equal((2, 3), (preview.Rows, preview.Columns));
         Assert.False(button.DropDown.Visible);
@@ -127,6 +127,10 @@ public class DialogTests
     static void Raise(Control control, string method, EventArgs e) =>
         typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 
+    // cells are 24 x 24 (16 x 16 image, 1 border, 3 padding) from 1, 2 apart: this is row 2, column 3
+    static void HoverRow2Column3(Control selector) =>
+        Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+
     [Fact]
     public void SelectorSelectsTheHoveredCellsAndClearsOnLeave()
     {
@@ -134,8 +138,7 @@ public class DialogTests
         var selector = new PreviewRowColumnSelector();
         form.Controls.Add(selector);
         form.Show();
-        // cells are 24 x 24 (16 x 16 image, 1 border, 3 padding) from 1, 2 apart: row 2, column 3
-        Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+        HoverRow2Column3(selector);
         Assert.Equal(new Size(3, 2), selector.Selection);
         Assert.Equal("2 x 3 Pages", selector.Text);
         Raise(selector, "OnMouseLeave", EventArgs.Empty);
@@ -153,7 +156,7 @@ public class DialogTests
         try
         {
             var selector = new PreviewRowColumnSelector();
-            Raise(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 63, 37, 0));
+            HoverRow2Column3(selector);
             Assert.Equal("2 rows, 3 columns", selector.Text);
             Assert.Equal("Occurs before the document is printed.",
                 TypeDescriptor.GetEvents(typeof(UltraPrintPreviewDialog))["Printing"].Description);
