@@ -26,9 +26,11 @@ namespace Infragistics.Shared
 		protected override string GetLocalizedString(string value)
 		{
 			// The category text is used as the resource key. The uncustomized lookup means
-			// Resources.Customizer never changes categories, and a missing key yields an empty
-			// string, not null.
-			return SR.GetUncustomizedString( null, value );
+			// Resources.Customizer never changes categories. A missing key gives null, so the
+			// category keeps its name.
+			string localized = SR.GetUncustomizedString( null, value );
+
+			return localized.Length > 0 ? localized : null;
 		}
 	}
 	

@@ -45,10 +45,11 @@ namespace Infragistics.Win.Printing
 
 		/// <summary>
 		/// 0 means nothing is selected, and the caption then shows the cancel text. Selection
-		/// reports these as (columns, rows).
+		/// reports these as (columns, rows). They start at -1 so that the constructor's
+		/// SetSelected(0,0) sets Text to the cancel caption.
 		/// </summary>
-		int selectedColumns = 0;
-		int selectedRows = 0;
+		int selectedColumns = -1;
+		int selectedRows = -1;
 
 		Color imageBorderColor = Color.Empty;
 
