@@ -332,12 +332,8 @@ namespace Infragistics.Win.Printing
 
 		private string GetDisplayText(int columns, int rows)
 		{
-			string template;
-
 			// The arguments go rows first, so {0} is rows and {1} is columns.
-			template = SR.GetString("PreviewRowColSelection_SelectedPages", rows, columns);
-
-			return template;
+			return SR.GetString("PreviewRowColSelection_SelectedPages", rows, columns);
 		}
 
 		private string GetDisplayText()
@@ -497,13 +493,13 @@ namespace Infragistics.Win.Printing
 			}
 
 			// Inset by OuterPadding to match the border SetBoundsCore adds around the grid.
-			displayRect.Inflate(-1, -1);
+			displayRect.Inflate(-OuterPadding, -OuterPadding);
 
 			Rectangle[,] rects = this.GetImageRectangles();
 
 			if (rects != null && rects.Length > 0)
 			{
-				Pen pen = new Pen(this.ImageBorderColorResolved);;
+				Pen pen = new Pen(this.ImageBorderColorResolved);
 
 				try
 				{
@@ -553,7 +549,7 @@ namespace Infragistics.Win.Printing
 			}
 
 			// paint the text
-			StringFormat sf = new StringFormat(StringFormatFlags.FitBlackBox);;
+			StringFormat sf = new StringFormat(StringFormatFlags.FitBlackBox);
 
 			try
 			{
