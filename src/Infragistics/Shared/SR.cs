@@ -224,7 +224,7 @@ namespace Infragistics.Shared
 				return null;
 			}
 			// Objects never go through the customizer. A missing name returns null.
-			return (object) sys.GetObject(name, culture);
+			return sys.GetObject(name, culture);
 		}
 
 		private object GetObject(string name, CultureInfo culture) 
