@@ -4,9 +4,9 @@ namespace Infragistics.Win.Printing
 	using System.Windows.Forms; 
 
 	/// <summary>
-	/// Event arguments for <see cref="Infragistics.Win.Printing.UltraPrintPreviewDialog.PageSetupButtonClick"/> event.
+	/// Event arguments for <see cref="Infragistics.Win.Printing.UltraPrintPreviewDialog.PageSetupDialogDisplaying"/> event.
 	/// </summary>
-	/// <seealso cref="Infragistics.Win.Printing.UltraPrintPreviewDialog.PageSetupButtonClick"/>
+	/// <seealso cref="Infragistics.Win.Printing.UltraPrintPreviewDialog.PageSetupDialogDisplaying"/>
 	public class PageSetupDialogDisplayingEventArgs : CancelEventArgs
 	{
 		#region Private Members

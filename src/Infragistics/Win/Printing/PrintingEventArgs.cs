@@ -3,9 +3,9 @@ namespace Infragistics.Win.Printing
 	using System.ComponentModel;
 
 	/// <summary>
-	/// Event arguments for the <see cref="Infragistics.Win.Printing.UltraPrintPreviewDocument.Printing"/> event.
+	/// Event arguments for the <see cref="Infragistics.Win.Printing.UltraPrintPreviewDialog.Printing"/> event.
 	/// </summary>
-	/// <seealso cref="Infragistics.Win.Printing.UltraPrintPreviewDocument.Printing"/>
+	/// <seealso cref="Infragistics.Win.Printing.UltraPrintPreviewDialog.Printing"/>
 	public class PrintingEventArgs : CancelEventArgs
 	{
 		#region Private Members
