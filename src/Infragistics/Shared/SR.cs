@@ -15,10 +15,9 @@ namespace Infragistics.Shared
 
 		private SR()
 		{
-			string rm = AssemblyRef.BaseResourceName;
 			// Empty entries are skipped. Counting first lets the array be allocated at its exact
 			// length.
-			string[] rms = rm.Split(';');
+			string[] rms = AssemblyRef.BaseResourceName.Split(';');
 			
 			int rmsCount = 0;
 			foreach (string s in rms)

@@ -470,7 +470,6 @@ namespace Infragistics.Win.Printing
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Image rowColImage = this.RowColImage;
-			Size imageSize = rowColImage.Size;
 			Rectangle displayRect = this.DisplayRectangle;
 			// Rebuilding from ARGB drops the known-color identity. A fully transparent back color
 			// skips the fill.
